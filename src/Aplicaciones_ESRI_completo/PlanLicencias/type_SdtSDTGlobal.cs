@@ -1,0 +1,9 @@
+using GeneXus.Utils;
+
+namespace GeneXus.Programs
+{
+   public class SdtSDTGlobal : GxUserType
+   {
+      public string gxTpr_Empresa { get; set; } = "";
+   }
+}
