@@ -32,7 +32,6 @@ namespace ConfirmaLicencia
             { "AV22SDTPlanLicenciaGridItem", grid.Item(row) },
             { "AV21SdtGlobal", new SdtSDTGlobal { gxTpr_Empresa = "Intendencia de Ejemplo" } }
          });
-         context.CloseConnections();
          string[,] shown = { {"Asunto", "AV98asunto"}, {"Cuerpo", "AV100cuerpo"}, {"Cuerpo HTML", "AV101cuerpoHTML"}, {"Para", "AV107FunEmail"}, {"Nombre", "AV113Nombre"}, {"Remitente", "AV102direccion"}, {"Host", "AV109host"}, {"Puerto", "AV115PuertoSMTP"}, {"Usuario", "AV120usuario"}, {"Contraseña", "AV116pwd"}, {"SSL/TLS", "AV119SSL_TLS"}, {"Autentica", "AV99autentica"} };
          for ( int i = 0 ; i < shown.GetLength(0) ; i++ )
          {
