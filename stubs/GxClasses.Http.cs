@@ -51,16 +51,17 @@ namespace GeneXus.Http
          return names.ToArray();
       }
 
-      /* Sets the event's input variables that the request carries, then runs the handler that the table names. */
+      /* Sets the event's input variables that the request carries and the page holds, then runs the handler that the table names. */
       public void DispatchEvent( string eventName ,
                                  IDictionary<string, object> values )
       {
          const BindingFlags members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
          foreach ( string name in EventParms(eventName, "iparms") )
          {
-            if ( values.ContainsKey(name) )
+            FieldInfo field = GetType().GetField(name, members);
+            if ( values.ContainsKey(name) && ( field != null ) )
             {
-               GetType().GetField(name, members).SetValue(this, values[name]);
+               field.SetValue(this, values[name]);
             }
          }
          string handler = Regex.Match(EventMetadata[eventName], "handler:'([^']+)'").Groups[1].Value;

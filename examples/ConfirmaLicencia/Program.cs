@@ -1,5 +1,6 @@
 /* Plays the host's (web server's) part for the panel planlicenciasupervis: fires 'CONFIRMADA' on a
-   row of a grid of two leaves, through the page's event table, and prints the mail that was prepared. */
+   row of a grid of two leaves, through the page's event table, and prints the mail that was prepared;
+   it exits with the page's nUserReturn (1 when no mail was prepared). */
 using System;
 using System.Collections.Generic;
 using GeneXus.Application;
@@ -46,7 +47,7 @@ namespace ConfirmaLicencia
             Console.WriteLine("Mensaje: " + message);
          }
          Console.WriteLine("nUserReturn: " + context.nUserReturn);
-         return 0;
+         return context.nUserReturn;
       }
    }
 }

@@ -96,6 +96,7 @@ namespace GeneXus.Programs
          AssignAttri("", false, "AV113Nombre", AV113Nombre);
          new pparlb(context ).execute( "PlanEnvApr", "PlantConfH", out  AV97ArchBinario, out  AV104extBin, out  AV118ret) ;
          AV157Archivobinario = "";
+         AV101cuerpoHTML = "";
          if ( StringUtil.StrCmp(AV97ArchBinario, "") != 0 )
          {
             AV105file.Source = AV97ArchBinario;

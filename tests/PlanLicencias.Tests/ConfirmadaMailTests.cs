@@ -43,7 +43,7 @@ INSERT INTO TipoLicencia VALUES ('ANUAL', 'Licencia anual'), ('MATER', 'Licencia
          page.InitializeDynEvents();
          GXBaseCollection<SdtSDTPlanLicenciaGrid_SDTPlanLicenciaGridItem> grid = new GXBaseCollection<SdtSDTPlanLicenciaGrid_SDTPlanLicenciaGridItem> { Item(7, "ANUAL", 3, "Sin observaciones"), Item(8, "MATER", 5, "Presentar certificado") };
          page.DispatchEvent("'CONFIRMADA'", new Dictionary<string, object> {
-            { "AV87SDTPlanLicenciaGrid", grid }, { "nGXsfl_99_idx", 2 }, { "AV7flagRefresh", flag },
+            { "AV87SDTPlanLicenciaGrid", grid }, { "nGXsfl_99_idx", 2 }, { "AV7flagRefresh", flag }, { "AV108HabilitaCorreo", (short)1 },
             { "AV22SDTPlanLicenciaGridItem", Item(8, "ANUAL", 9, "Todas confirmadas") },
             { "AV21SdtGlobal", new SdtSDTGlobal { gxTpr_Empresa = "Empresa de Prueba" } } });
          return page;
@@ -71,6 +71,25 @@ INSERT INTO TipoLicencia VALUES ('ANUAL', 'Licencia anual'), ('MATER', 'Licencia
       }
 
       [Fact]
+      public void A_row_of_a_later_page_is_the_item_after_the_page_s_first_record( )
+      {
+         planlicenciasupervis page = Confirm("", "");
+         page.DispatchEvent("'CONFIRMADA'", new Dictionary<string, object> { { "nGXsfl_99_idx", 1 }, { "GRIDPLANLICENCIA_nFirstRecordOnPage", 1L } });
+
+         Assert.Equal("8", page.AttriValues["AV60FunIdGrid"]);
+         Assert.Equal("Silva, Pedro", page.AttriValues["AV113Nombre"]);
+      }
+
+      [Fact]
+      public void No_password_configured_leaves_it_empty_and_the_mail_is_prepared( )
+      {
+         planlicenciasupervis page = Confirm("DELETE FROM Parametro WHERE ParClave = 'pwdEnc';", "");
+
+         Assert.Equal("", page.AttriValues["AV116pwd"]);
+         Assert.StartsWith("Estimado/a Silva, Pedro,", page.AttriValues["AV100cuerpo"]);
+      }
+
+      [Fact]
       public void ConfirmaTodos_takes_the_body_from_the_item_with_the_type_in_upper_case( )
       {
          planlicenciasupervis page = Confirm("INSERT INTO Parametro (ParGrupo, ParClave, ParIndice, ParValorN) VALUES ('AGSMTP', 'PUERTOSMTP', 0, 465);", "ConfirmaTodos");
@@ -86,8 +105,11 @@ INSERT INTO TipoLicencia VALUES ('ANUAL', 'Licencia anual'), ('MATER', 'Licencia
          const string insert = "INSERT INTO Parametro (ParGrupo, ParClave, ParIndice, ParBlob, ParBlobExt) VALUES ('PlanEnvApr', 'PlantConfH', 0, @template, 'html');";
          byte[] template = System.Text.Encoding.UTF8.GetBytes("<p>%Nombre%: %TipoLicencia%</p>\n\n<p>%FechaInicio% %FechaFin% %FechaReintegro%</p>\n   \n<p>%Observaciones% - %Empresa% - %Otra%</p>\n");
 
+         planlicenciasupervis page = Confirm(insert, "", template);
          Assert.Equal("<p>Silva, Pedro: Licencia maternal</p>" + NL + "<p>01/05/2027 10/05/2027 13/05/2027</p>" + NL + "<p>Presentar certificado - Empresa de Prueba - %Otra%</p>" + NL,
-                      Confirm(insert, "", template).AttriValues["AV101cuerpoHTML"]);
+                      page.AttriValues["AV101cuerpoHTML"]);
+         page.DispatchEvent("'CONFIRMADA'", new Dictionary<string, object> { { "nGXsfl_99_idx", 1 } });
+         Assert.StartsWith("<p>Gómez, Marta: Licencia anual</p>", page.AttriValues["AV101cuerpoHTML"]);
          planlicenciasupervis todos = Confirm(insert, "ConfirmaTodos", template);
          Assert.StartsWith("<p>Silva, Pedro: Licencia anual</p>" + NL + "<p>01/09/2027 10/09/2027 13/09/2027</p>" + NL + "<p>Todas confirmadas - ", todos.AttriValues["AV101cuerpoHTML"]);
          Assert.False(todos.AttriValues.ContainsKey("AV100cuerpo"));

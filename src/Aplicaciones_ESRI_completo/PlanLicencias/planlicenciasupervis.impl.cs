@@ -16,7 +16,7 @@ namespace GeneXus.Programs
       {
          /* 'CONFIRMADA' Routine */
          returnInSub = false;
-         AV87SDTPlanLicenciaGrid.CurrentItem = ((SdtSDTPlanLicenciaGrid_SDTPlanLicenciaGridItem)AV87SDTPlanLicenciaGrid.Item(nGXsfl_99_idx));
+         AV87SDTPlanLicenciaGrid.CurrentItem = ((SdtSDTPlanLicenciaGrid_SDTPlanLicenciaGridItem)AV87SDTPlanLicenciaGrid.Item((int)(nGXsfl_99_idx+GRIDPLANLICENCIA_nFirstRecordOnPage)));
          AV60FunIdGrid = ((SdtSDTPlanLicenciaGrid_SDTPlanLicenciaGridItem)AV87SDTPlanLicenciaGrid.CurrentItem).gxTpr_Funid;
          AssignAttri("", false, "AV60FunIdGrid", StringUtil.LTrimStr( (decimal)(AV60FunIdGrid), 9, 0));
          /* Execute user subroutine: 'SETEA_PARAMETROS_MAIL' */
@@ -111,6 +111,7 @@ namespace GeneXus.Programs
       private short AV118ret ;
       private short AV119SSL_TLS ;
       private int nGXsfl_99_idx=1 ;
+      private long GRIDPLANLICENCIA_nFirstRecordOnPage ;
       private int AV60FunIdGrid ;
       private int AV158GXV16 ;
       private string GXt_char1 ;
