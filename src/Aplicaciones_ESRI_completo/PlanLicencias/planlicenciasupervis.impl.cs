@@ -16,7 +16,7 @@ namespace GeneXus.Programs
       {
          /* 'CONFIRMADA' Routine */
          returnInSub = false;
-         AV87SDTPlanLicenciaGrid.CurrentItem = ((SdtSDTPlanLicenciaGrid_SDTPlanLicenciaGridItem)AV87SDTPlanLicenciaGrid.Item((int)(nGXsfl_99_idx+GRIDPLANLICENCIA_nFirstRecordOnPage)));
+         AV87SDTPlanLicenciaGrid.CurrentItem = AV87SDTPlanLicenciaGrid.Item((int)(nGXsfl_99_idx+GRIDPLANLICENCIA_nFirstRecordOnPage));
          AV60FunIdGrid = ((SdtSDTPlanLicenciaGrid_SDTPlanLicenciaGridItem)AV87SDTPlanLicenciaGrid.CurrentItem).gxTpr_Funid;
          AssignAttri("", false, "AV60FunIdGrid", StringUtil.LTrimStr( (decimal)(AV60FunIdGrid), 9, 0));
          /* Execute user subroutine: 'SETEA_PARAMETROS_MAIL' */
